@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Color Adjustments/Sepia Tone")]
+public class SepiaToneEffect : ImageEffectBase
+{
+	/// <summary>
+	/// Runs the whole frame through the inherited material in one pass.
+	/// </summary>
+	void OnRenderImage(RenderTexture source, RenderTexture destination)
+	{
+		Graphics.Blit(source, destination, material);
+	}
+}
