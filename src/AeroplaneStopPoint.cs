@@ -27,6 +27,7 @@ public class AeroplaneStopPoint : MonoBehaviour {
 		if(other.attachedRigidbody)
 		{
 			missionComplete.SetActive(true);
+			GameManager.complete = true;
 
 			if (Heyzap.HZInterstitialAd.IsAvailable()) {
 				Heyzap.HZInterstitialAd.Show ();

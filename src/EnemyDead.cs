@@ -21,6 +21,9 @@ public class EnemyDead : FlightOnDead {
 			Game.AddScore(ScoreAdd);
       
         }
+        // Each death counts toward the alien wave and marks a ship as destroyed.
+        lev1.count++;
+        PlayerController.shipdestroyed = true;
         base.OnDead(killer);
     }
 }

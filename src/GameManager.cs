@@ -5,6 +5,11 @@ public class GameManager : MonoBehaviour {
     public int Score;
     public int Killed;
 
+    /// <summary>
+    /// Set when the level's goal is reached; GuiManager writes the next level's unlock and clears it.
+    /// </summary>
+    public static bool complete;
+
     void Start()
     {
         Score = 0;
