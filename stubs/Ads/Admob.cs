@@ -1,0 +1,112 @@
+// Plain stand-in for the AdMob Unity plugin (admob namespace): no network, no real ads.
+// A loaded interstitial is ready; showing it uses it up, writes a line and reports it closed.
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace admob
+{
+    public delegate void AdmobEventHandler(string eventName, string msg);
+
+    public class Admob
+    {
+        static Admob instance;
+        static readonly HashSet<string> banners = new HashSet<string>();
+
+        bool interstitialReady;
+
+        public event AdmobEventHandler interstitialEventHandler;
+
+        /// <summary>The names of the banners shown now (for the host and tests).</summary>
+        public static IReadOnlyCollection<string> Banners { get { return banners; } }
+
+        public static Admob Instance()
+        {
+            if (instance == null)
+            {
+                instance = new Admob();
+            }
+            return instance;
+        }
+
+        internal static void Reset()
+        {
+            instance = null;
+            banners.Clear();
+        }
+
+        public void initAdmob(string bannerId, string interstitialId)
+        {
+        }
+
+        public void loadInterstitial()
+        {
+            interstitialReady = true;
+        }
+
+        public bool isInterstitialReady()
+        {
+            return interstitialReady;
+        }
+
+        /// <summary>
+        /// Reports the close to each handler whose owner is still alive: handlers added by
+        /// behaviours of a scene that has been unloaded are skipped.
+        /// </summary>
+        public void showInterstitial()
+        {
+            if (!interstitialReady)
+            {
+                return;
+            }
+            interstitialReady = false;
+            Debug.Log("[admob] interstitial shown");
+            if (interstitialEventHandler == null)
+            {
+                return;
+            }
+            foreach (AdmobEventHandler handler in interstitialEventHandler.GetInvocationList())
+            {
+                if (handler.Target is Object owner && !owner)
+                {
+                    continue;
+                }
+                handler(AdmobEvent.onAdClosed, "");
+            }
+        }
+
+        public void showBannerRelative(AdSize size, int position, int marginY, string instanceName)
+        {
+            if (banners.Add(instanceName))
+            {
+                Debug.Log("[admob] banner " + instanceName + " shown");
+            }
+        }
+
+        public void removeBanner(string name)
+        {
+            if (banners.Remove(name))
+            {
+                Debug.Log("[admob] banner " + name + " removed");
+            }
+        }
+    }
+
+    public class AdSize
+    {
+        public static readonly AdSize Banner = new AdSize();
+        public static readonly AdSize MediumRectangle = new AdSize();
+        public static readonly AdSize IABBanner = new AdSize();
+    }
+
+    public static class AdPosition
+    {
+        public const int TOP_LEFT = 0;
+        public const int TOP_RIGHT = 1;
+        public const int BOTTOM_CENTER = 2;
+    }
+
+    public static class AdmobEvent
+    {
+        public const string onAdClosed = "onAdClosed";
+    }
+}

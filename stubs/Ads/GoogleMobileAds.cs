@@ -1,0 +1,68 @@
+// Plain stand-in for the Google Mobile Ads Unity plugin (GoogleMobileAds.Api): no network, no real
+// ads. A loaded interstitial is ready; showing it uses it up and writes a line. The other types
+// are only named by the scripts' interfaces.
+using System;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    public class InterstitialAd
+    {
+        bool loaded;
+
+        public InterstitialAd(string adUnitId)
+        {
+        }
+
+        public void LoadAd(AdRequest request)
+        {
+            loaded = true;
+        }
+
+        public bool IsLoaded()
+        {
+            return loaded;
+        }
+
+        public void Show()
+        {
+            if (!loaded)
+            {
+                return;
+            }
+            loaded = false;
+            Debug.Log("[googleads] interstitial shown");
+        }
+    }
+
+    public class AdRequest
+    {
+        public class Builder
+        {
+            public AdRequest Build()
+            {
+                return new AdRequest();
+            }
+        }
+    }
+
+    public class AdSize
+    {
+    }
+
+    public class AdPosition
+    {
+    }
+
+    public class CustomNativeEventArgs : EventArgs
+    {
+    }
+
+    public class AdFailedToLoadEventArgs : EventArgs
+    {
+    }
+
+    public interface IInAppPurchaseResult
+    {
+    }
+}
