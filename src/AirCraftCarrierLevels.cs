@@ -22,6 +22,7 @@ public class AirCraftCarrierLevels : MonoBehaviour
 
     void Start()
     {
+        adBool = true;
         admob.Admob.Instance().initAdmob("ca-app-pub-0000000000000000/0000000001", "ca-app-pub-0000000000000000/0000000002");
         admob.Admob.Instance().loadInterstitial();
         admob.Admob.Instance().interstitialEventHandler += AdClose;

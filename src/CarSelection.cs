@@ -51,7 +51,7 @@ public class CarSelection : MonoBehaviour {
 		
 		}
 
-		if (currentIndex == 0 && PlayerPrefs.GetInt ("Level10") != 1 && PlayerPrefs.GetInt ("Level16") != 1)
+		if (currentIndex == 0)
 
 			
 		{

@@ -22,7 +22,7 @@ public class DesertLevelSelection : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-
+		adBool = true;
 		admob.Admob.Instance ().initAdmob ("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
 		admob.Admob.Instance ().loadInterstitial ();
 		// Added on every Start. The handler acts only on onAdClosed events.
