@@ -12,14 +12,10 @@ namespace UnityEngine
     {
         public Vector3 position;
         public Quaternion rotation = Quaternion.identity;
-        public Vector3 localScale = Vector3.one;
 
         public Vector3 localPosition { get { return position; } set { position = value; } }
-        public Quaternion localRotation { get { return rotation; } set { rotation = value; } }
-        public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
 
         /// <summary>Moves along the object's own axes.</summary>
         public void Translate(Vector3 translation) { position += rotation * translation; }
@@ -36,16 +32,12 @@ namespace UnityEngine
         public void LookAt(Vector3 point) { rotation = Quaternion.LookRotation(point - position); }
     }
 
-    public enum ForceMode { Force, Impulse, VelocityChange, Acceleration }
-
     /// <summary>Each fixed step: forces and gravity change the velocity, drag slows it, and it moves the object.</summary>
     public class Rigidbody : Component
     {
         public Vector3 velocity;
         public bool useGravity = true;
-        public bool isKinematic;
         public float drag;
-        public float mass = 1;
         Vector3 force;
         bool sleeping;
 
@@ -53,13 +45,11 @@ namespace UnityEngine
 
         public void Sleep() { velocity = Vector3.zero; force = Vector3.zero; sleeping = true; }
 
-        public bool IsSleeping() { return sleeping; }
-
         internal void Step(float dt)
         {
-            if (isKinematic || (sleeping && velocity == Vector3.zero)) return;
+            if (sleeping && velocity == Vector3.zero) return;
             sleeping = false;
-            velocity += force / mass * dt;
+            velocity += force * dt;
             force = Vector3.zero;
             if (useGravity) velocity += Physics.gravity * dt;
             velocity *= Mathf.Clamp01(1 - drag * dt);
@@ -159,7 +149,7 @@ namespace UnityEngine
         internal static void Reset() { deltaTime = time = 0; timeScale = 1; frameCount = 0; }
     }
 
-    public enum KeyCode { None, A, D, S, W, Space, Escape }
+    public enum KeyCode { None, A, D, S, W }
 
     public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -196,14 +186,13 @@ namespace UnityEngine
     public static class SleepTimeout
     {
         public const int NeverSleep = -1;
-        public const int SystemSetting = -2;
     }
 
     public static class Screen
     {
         public static int width = 1280, height = 800;
         public static bool lockCursor;
-        public static int sleepTimeout = SleepTimeout.SystemSetting;
+        public static int sleepTimeout;
     }
 
     public class GUIStyle { }
@@ -242,7 +231,6 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { int v; return ints.TryGetValue(key, out v) ? v : defaultValue; }
         public static void SetInt(string key, int value) { ints[key] = value; }
-        public static bool HasKey(string key) { return ints.ContainsKey(key); }
         public static void DeleteAll() { ints.Clear(); }
     }
 

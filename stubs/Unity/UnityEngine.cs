@@ -66,7 +66,6 @@ namespace UnityEngine
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
         public bool activeSelf { get { return isActive; } }
-        public bool activeInHierarchy { get { return isActive; } }
         public bool active { get { return isActive; } set { SetActive(value); } }
 
         public void SetActive(bool value)
@@ -75,8 +74,6 @@ namespace UnityEngine
             isActive = value;
             if (value) Engine.AwakeAll(this);
         }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c)); }
         public T GetComponent<T>() where T : class { return GetComponent(typeof(T)) as T; }
@@ -112,8 +109,6 @@ namespace UnityEngine
         public static GameObject Find(string name) { return Engine.ActiveObjects().FirstOrDefault(g => g.name == name); }
 
         public static GameObject FindGameObjectWithTag(string tag) { return Engine.ActiveObjects().FirstOrDefault(g => g.tag == tag); }
-
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
     }
 
     public class Component : Object
@@ -128,7 +123,6 @@ namespace UnityEngine
         public Component GetComponent(Type type) { return owner.GetComponent(type); }
         public T GetComponent<T>() where T : class { return owner.GetComponent<T>(); }
         public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
-        public bool CompareTag(string t) { return owner.tag == t; }
 
         internal Component CloneRaw() { return (Component)MemberwiseClone(); }
     }
@@ -151,14 +145,10 @@ namespace UnityEngine
             return c;
         }
 
-        public void StopAllCoroutines() { Engine.coroutines.RemoveAll(c => c.owner == this); }
-
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
             Engine.invokes.Add(new Engine.Invoke { owner = this, method = methodName, next = Time.time + time, rate = repeatRate });
         }
-
-        public void CancelInvoke() { Engine.invokes.RemoveAll(i => i.owner == this); }
 
         public static void print(object message) { Debug.Log(message); }
     }
@@ -178,11 +168,10 @@ namespace UnityEngine
         internal IEnumerator routine;
         internal float resumeAt;
         internal int resumeFrame;
-        internal bool done;
 
         internal void Step()
         {
-            if (!routine.MoveNext()) { done = true; Engine.coroutines.Remove(this); return; }
+            if (!routine.MoveNext()) { Engine.coroutines.Remove(this); return; }
             WaitForSeconds w = routine.Current as WaitForSeconds;
             resumeAt = w != null ? Time.time + w.seconds : 0;
             resumeFrame = Time.frameCount + 1;
@@ -295,7 +284,7 @@ namespace UnityEngine
             foreach (Coroutine c in coroutines.ToList())
             {
                 if (!c.owner || !c.owner.gameObject.activeSelf) { coroutines.Remove(c); continue; }
-                if (!c.done && Time.frameCount >= c.resumeFrame && Time.time >= c.resumeAt) c.Step();
+                if (Time.frameCount >= c.resumeFrame && Time.time >= c.resumeAt) c.Step();
             }
             foreach (Invoke i in invokes.ToList())
             {
