@@ -1,14 +1,12 @@
 // Plain stand-in for the AdBuddiz Unity plugin (AdBuddizBinding): no network, no real ads.
 // Cached ads are ready; showing one uses it up and writes a line.
-using UnityEngine;
-
 public static class AdBuddizBinding
 {
-    static bool ready;
+    static readonly ReadyAd ad = new ReadyAd("[adbuddiz] ad shown");
 
     internal static void Reset()
     {
-        ready = false;
+        ad.ready = false;
     }
 
     public static void SetAndroidPublisherKey(string publisherKey)
@@ -17,16 +15,11 @@ public static class AdBuddizBinding
 
     public static void CacheAds()
     {
-        ready = true;
+        ad.ready = true;
     }
 
     public static void ShowAd()
     {
-        if (!ready)
-        {
-            return;
-        }
-        ready = false;
-        Debug.Log("[adbuddiz] ad shown");
+        ad.Show();
     }
 }

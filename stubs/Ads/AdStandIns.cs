@@ -14,3 +14,28 @@ public static class AdStandIns
         UnityEngine.Advertisements.Advertisement.Reset();
     }
 }
+
+/// <summary>The one ad model: loading makes the ad ready; showing a ready one uses it up and writes a line.</summary>
+internal sealed class ReadyAd
+{
+    readonly string shownLine;
+
+    public bool ready;
+
+    public ReadyAd(string shownLine)
+    {
+        this.shownLine = shownLine;
+    }
+
+    /// <summary>False, and nothing happens, when no ad is ready.</summary>
+    public bool Show()
+    {
+        if (!ready)
+        {
+            return false;
+        }
+        ready = false;
+        UnityEngine.Debug.Log(shownLine);
+        return true;
+    }
+}

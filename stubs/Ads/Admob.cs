@@ -12,7 +12,7 @@ namespace admob
         static Admob instance;
         static readonly HashSet<string> banners = new HashSet<string>();
 
-        bool interstitialReady;
+        readonly ReadyAd interstitial = new ReadyAd("[admob] interstitial shown");
 
         public event AdmobEventHandler interstitialEventHandler;
 
@@ -40,12 +40,12 @@ namespace admob
 
         public void loadInterstitial()
         {
-            interstitialReady = true;
+            interstitial.ready = true;
         }
 
         public bool isInterstitialReady()
         {
-            return interstitialReady;
+            return interstitial.ready;
         }
 
         /// <summary>
@@ -54,13 +54,7 @@ namespace admob
         /// </summary>
         public void showInterstitial()
         {
-            if (!interstitialReady)
-            {
-                return;
-            }
-            interstitialReady = false;
-            Debug.Log("[admob] interstitial shown");
-            if (interstitialEventHandler == null)
+            if (!interstitial.Show() || interstitialEventHandler == null)
             {
                 return;
             }

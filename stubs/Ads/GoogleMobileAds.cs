@@ -2,13 +2,12 @@
 // ads. A loaded interstitial is ready; showing it uses it up and writes a line. The other types
 // are only named by the scripts' interfaces.
 using System;
-using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
     public class InterstitialAd
     {
-        bool loaded;
+        readonly ReadyAd ad = new ReadyAd("[googleads] interstitial shown");
 
         public InterstitialAd(string adUnitId)
         {
@@ -16,22 +15,17 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request)
         {
-            loaded = true;
+            ad.ready = true;
         }
 
         public bool IsLoaded()
         {
-            return loaded;
+            return ad.ready;
         }
 
         public void Show()
         {
-            if (!loaded)
-            {
-                return;
-            }
-            loaded = false;
-            Debug.Log("[googleads] interstitial shown");
+            ad.Show();
         }
     }
 

@@ -20,31 +20,26 @@ namespace Heyzap
 
     public static class HZInterstitialAd
     {
-        static bool available;
+        static readonly ReadyAd ad = new ReadyAd("[heyzap] interstitial shown");
 
         internal static void Reset()
         {
-            available = false;
+            ad.ready = false;
         }
 
         public static void Fetch()
         {
-            available = true;
+            ad.ready = true;
         }
 
         public static bool IsAvailable()
         {
-            return available;
+            return ad.ready;
         }
 
         public static void Show()
         {
-            if (!available)
-            {
-                return;
-            }
-            available = false;
-            Debug.Log("[heyzap] interstitial shown");
+            ad.Show();
         }
     }
 }

@@ -1,16 +1,14 @@
 // Plain stand-in for the StartApp Unity plugin (StartApp namespace): no network, no real ads.
 // A loaded ad is ready; showing it uses it up and writes a line.
-using UnityEngine;
-
 namespace StartApp
 {
     public static class StartAppWrapper
     {
-        static bool ready;
+        static readonly ReadyAd ad = new ReadyAd("[startapp] ad shown");
 
         internal static void Reset()
         {
-            ready = false;
+            ad.ready = false;
         }
 
         public static void init()
@@ -19,17 +17,12 @@ namespace StartApp
 
         public static void loadAd()
         {
-            ready = true;
+            ad.ready = true;
         }
 
         public static void showAd()
         {
-            if (!ready)
-            {
-                return;
-            }
-            ready = false;
-            Debug.Log("[startapp] ad shown");
+            ad.Show();
         }
     }
 }

@@ -19,30 +19,30 @@ namespace UnityEngine.Advertisements
 
     public static class Advertisement
     {
-        static bool ready;
+        static readonly ReadyAd ad = new ReadyAd("[unityads] ad shown");
 
         /// <summary>The result every show reports (a test sets Skipped or Failed); Finished at first.</summary>
         public static ShowResult nextResult = ShowResult.Finished;
 
         internal static void Reset()
         {
-            ready = false;
+            ad.ready = false;
             nextResult = ShowResult.Finished;
         }
 
         public static void Initialize(string gameId)
         {
-            ready = true;
+            ad.ready = true;
         }
 
         public static bool IsReady()
         {
-            return ready;
+            return ad.ready;
         }
 
         public static bool IsReady(string zone)
         {
-            return ready;
+            return ad.ready;
         }
 
         public static void Show()
@@ -52,13 +52,7 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string zone, ShowOptions options)
         {
-            if (!ready)
-            {
-                return;
-            }
-            ready = false;
-            Debug.Log("[unityads] ad shown");
-            if (options != null && options.resultCallback != null)
+            if (ad.Show() && options != null && options.resultCallback != null)
             {
                 options.resultCallback(nextResult);
             }
