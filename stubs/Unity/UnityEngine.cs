@@ -206,11 +206,7 @@ namespace UnityEngine
         /// <summary>An empty world: no scenes, objects, saved prefs or input; time back to 0 at scale 1.</summary>
         public static void Reset()
         {
-            foreach (GameObject g in objects) Kill(g);
-            objects.Clear();
-            coroutines.Clear();
-            invokes.Clear();
-            destroyQueue.Clear();
+            ClearScene();
             scenes.Clear();
             pendingScene = -1;
             Application.loadedLevel = -1;
@@ -321,17 +317,23 @@ namespace UnityEngine
             if (pendingScene < 0) return;
             int index = pendingScene;
             pendingScene = -1;
-            foreach (GameObject g in objects) Kill(g);
-            objects.Clear();
-            coroutines.Clear();
-            invokes.Clear();
-            destroyQueue.Clear();
+            ClearScene();
             Application.loadedLevel = index;
             Application.loadedLevelName = scenes[index].Key;
             loading = true;
             try { scenes[index].Value(); }
             finally { loading = false; }
             foreach (GameObject g in objects.ToList()) if (g.isActive) AwakeAll(g);
+        }
+
+        /// <summary>Destroys every scene object with its coroutines, invokes and pending destroys.</summary>
+        static void ClearScene()
+        {
+            foreach (GameObject g in objects) Kill(g);
+            objects.Clear();
+            coroutines.Clear();
+            invokes.Clear();
+            destroyQueue.Clear();
         }
 
         static void Kill(GameObject g)
