@@ -48,9 +48,10 @@ static class Program
 
         Engine.LoadScene("MainMenu");
         Scene();
+        CloseAd();
         int frames = 0;
         while (GameObject.Find("LoadingPanel")) { Engine.Frame(); frames++; }
-        Console.WriteLine("  loading panel gone after " + frames + " frames");
+        Console.WriteLine("  loading panel gone " + frames + " frame(s) after the close");
 
         Tap("Play", () => UnityEngine.Object.FindObjectOfType<MainMenu>().Play());
         CarSelection planes = UnityEngine.Object.FindObjectOfType<CarSelection>();
@@ -62,7 +63,7 @@ static class Program
         Console.WriteLine("  CarNo = " + PlayerPrefs.GetInt("CarNo"));
         Tap("Mountain", UnityEngine.Object.FindObjectOfType<startgame>().ModeMountain);
         Console.WriteLine("  level 2 locked: " + UnityEngine.Object.FindObjectOfType<MountainLevelSelection>().lock2.activeSelf);
-        Tap("Level 1", () => UnityEngine.Object.FindObjectOfType<MountainLevelSelection>().Levels("Level8"));
+        Tap("Level 1", () => { UnityEngine.Object.FindObjectOfType<MountainLevelSelection>().Levels("Level8"); CloseAd(); });
 
         GameObject plane = GameObject.FindGameObjectWithTag("Player");
         GameObject stop = GameObject.Find("StopPoint");
@@ -104,6 +105,14 @@ static class Program
         stop.transform.position = new Vector3(0, 0, 100);
         stop.gameObject.AddComponent<BoxCollider>().isTrigger = true;
         stop.missionComplete = new GameObject("MissionComplete");
+    }
+
+    /// <summary>The user closes the interstitial on screen a second after it shows.</summary>
+    static void CloseAd()
+    {
+        Engine.Run(1);
+        Console.WriteLine("> close the interstitial");
+        admob.Admob.CloseInterstitial();
     }
 
     /// <summary>A user's tap, then the frames until the screen settles.</summary>

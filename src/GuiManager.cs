@@ -64,6 +64,9 @@ public class GuiManager : MonoBehaviour
 
         adBool = true;
         adBool1 = true;
+        // The stop point sets the static complete flag in any scene, so one left from another
+        // scene is cleared here.
+        GameManager.complete = false;
 
         // Needs an object tagged "Player"; if none exists the lookup returns null and .transform
         // throws.
@@ -88,8 +91,12 @@ public class GuiManager : MonoBehaviour
     void Update()
     {
         // value is subtracted per frame, not per second, so the drain depends on frame rate: with
-        // value 0.001 a full bar empties in 1000 frames, about 16.7 s at 60 fps.
-        timeimg.fillAmount -= value;
+        // value 0.001 a full bar empties in 1000 frames, about 16.7 s at 60 fps. It stops while
+        // time is stopped (paused, or the level completed).
+        if (Time.timeScale > 0)
+        {
+            timeimg.fillAmount -= value;
+        }
 
         // fillAmount is clamped at 0, so once time is up this block runs every frame; the one-shot
         // flags keep the ads from repeating.
@@ -337,8 +344,13 @@ public class GuiManager : MonoBehaviour
         Application.LoadLevel("MainMenu");
     }
 
+    /// <summary>
+    /// The stop point stops time on completion; it is restored here as Resume does, or the level
+    /// selections' timed loads would never finish.
+    /// </summary>
     public void Next()
     {
+        Time.timeScale = 1;
         admob.Admob.Instance().removeBanner("c");
         Application.LoadLevel("ModeSelection");
     }

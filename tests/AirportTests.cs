@@ -60,10 +60,12 @@ public class AirportTests : GameTest
         Engine.Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("selectedPlayer"));
         Assert.Equal(new[] { Color.white, Color.green, Color.white }, new[] { sel.control1.color, sel.control2.color, sel.control3.color });
+        GameObject.Find("Player2").SetActive(false); // the touch's click then meets nothing
         Engine.Touch(100, 100);
         Engine.Frame();
         Assert.Equal(1, PlayerPrefs.GetInt("selectedPlayer"));
         Assert.Equal(Color.green, sel.control1.color);
+        Engine.Objects.First(g => g.name == "Player2").SetActive(true);
         sel.BgSound();
         Engine.Frame();
         Assert.False(sel.source1.activeSelf);
@@ -85,6 +87,9 @@ public class AirportTests : GameTest
         Engine.Click(100, 100);
         Engine.Frame();
         Assert.Equal(3, PlayerPrefs.GetInt("selectedPlayer"));
+        Engine.Touch(640, 400);
+        Engine.Frame();
+        Assert.Equal(2, cs.selectedPlayer);
         sel.Play();
         Engine.Frame();
         Assert.Equal("RCCDemo Scene (With UI)", Application.loadedLevelName);

@@ -148,10 +148,12 @@ public class FlightTests : GameTest
     public void LandingGivesWheelsAndGravityBrakesBelow25AndCompletesWhenStopped(string level, bool fast, int unlock)
     {
         Fly(level, -80);
+        p.GetComponent<Rigidbody>().drag = 100; // the stand-in has no ground: the runway holds the plane
         Begin();
         Assert.True(p.GetComponent<WheelCollider>().enabled);
         Assert.True(p.GetComponent<Rigidbody>().useGravity);
         Assert.False(p.turn);
+        Assert.False(PlayerController.levelcomplete);
         if (fast) { Engine.Click(50, 790); Engine.Run(1); }
         Collider c = p.GetComponent<Collider>();
         Make<colisions>("Hit").SendMessage("OnTriggerEnter", c);
@@ -159,6 +161,8 @@ public class FlightTests : GameTest
         Engine.Frame();
         Assert.Equal(level == "level4", Animating);
         Assert.Equal(!fast, p.brakeit);
+        Assert.False(PlayerController.levelcomplete);
+        Engine.Run(3);
         Assert.Equal(unlock > 0, PlayerController.levelcomplete);
         Assert.Equal(unlock, PlayerPrefs.GetInt("levelunlockcount"));
     }
@@ -298,10 +302,10 @@ public class FlightTests : GameTest
         s.sliderR = new Rect(0, 0, 100, 800);
         Engine.Click(50, 320);
         Engine.Run(1);
-        Assert.Equal(0, f.MoveSpeed);
+        Assert.Equal(10, f.MoveSpeed);
         Engine.Click(50, 400);
         Engine.Run(1);
-        Assert.InRange(f.MoveSpeed, 9.5f, 10);
+        Assert.InRange(f.MoveSpeed, 19.5f, 20);
     }
 
     [Fact]

@@ -24,7 +24,8 @@ public class GameplayTests : GameTest
             stop = SelectionTests.Fill(Make<AeroplaneStopPoint>("Stop"));
             Make<FailCollider>("Rock");
         });
-        Empty("MainMenu", "ModeSelection");
+        Empty("MainMenu");
+        Engine.AddScene("ModeSelection", () => SelectionTests.Fill(Make<MountainLevelSelection>("Sel")));
         PlayerPrefs.SetInt("CarNo", 2);
         Engine.LoadScene("Level3");
     }
@@ -32,20 +33,16 @@ public class GameplayTests : GameTest
     [Fact]
     public void GameplaySpawnsSavedPlaneFailsWhenTimeRunsOutPausesAndUnlocksNextLevel()
     {
+        GameManager.complete = true; // left by an airport mission's stop point
         LoadLevel3(0.25f);
         GameObject plane = GameObject.FindGameObjectWithTag("Player");
         Assert.Equal("P2(Clone)", plane.name);
         Assert.True(plane.transform.position == new Vector3(1, 2, 3));
-        Engine.Frames(3);
-        Assert.Equal(0.25f, gm.timeimg.fillAmount);
-        Assert.False(gm.levelFailPanel.activeSelf);
-        Vector3 cam = gm.rccCam.transform.position;
         Engine.Frames(2);
-        Assert.True(gm.levelFailPanel.activeSelf);
-        Assert.Equal(0.1f, Vector3.Distance(cam, gm.rccCam.transform.position), 2);
-        Assert.Equal(new[] { "f" }, admob.Admob.Banners.ToArray());
-        Assert.Single(Regex.Matches(Log, "interstitial shown|ad shown"));
+        Assert.Equal(0, PlayerPrefs.GetInt("Level4"));
         gm.Pause();
+        Engine.Frames(3);
+        Assert.Equal(0.5f, gm.timeimg.fillAmount);
         Assert.True(gm.pausePanel.activeSelf);
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("[unityads] ad shown", Log);
@@ -53,17 +50,27 @@ public class GameplayTests : GameTest
         Assert.False(gm.pausePanel.activeSelf);
         Assert.Equal(1, Time.timeScale);
         Assert.Contains("gameplay", admob.Admob.Banners);
-        gm.Next();
         Engine.Frame();
-        Assert.Equal("ModeSelection", Application.loadedLevelName);
-        GameManager.complete = false;
+        Assert.False(gm.levelFailPanel.activeSelf);
+        Vector3 cam = gm.rccCam.transform.position;
+        Engine.Frames(2);
+        Assert.True(gm.levelFailPanel.activeSelf);
+        Assert.Equal(0.1f, Vector3.Distance(cam, gm.rccCam.transform.position), 2);
+        Assert.Equal(new[] { "f" }, admob.Admob.Banners.ToArray());
+        Assert.Equal(2, Regex.Matches(Log, "interstitial shown|ad shown").Count);
         Engine.LoadScene("Level3");
         Engine.Frame();
         stop.SendMessage("OnTriggerEnter", GameObject.FindGameObjectWithTag("Player").GetComponent<Collider>());
-        Engine.Frame();
+        Engine.Frames(4);
         Assert.True(stop.missionComplete.activeSelf);
+        Assert.False(gm.levelFailPanel.activeSelf);
         Assert.Equal(1, PlayerPrefs.GetInt("Level4"));
         Assert.False(GameManager.complete);
+        gm.Next();
+        Engine.Frame();
+        Object.FindObjectOfType<MountainLevelSelection>().Levels("Level3");
+        Engine.Run(6.1f);
+        Assert.Equal("Level3", Application.loadedLevelName);
         gm.MainMenu();
         Engine.Frame();
         Assert.Equal("MainMenu", Application.loadedLevelName);
@@ -124,34 +131,28 @@ public class GameplayTests : GameTest
         Engine.Frame();
         CheckPoints cp = Object.FindObjectOfType<CheckPoints>();
         GameObject car = GameObject.FindGameObjectWithTag("Player");
+        Engine.Frames(10);
+        Assert.True(cp.transform.forward == new Vector3(-1, 0, 1).normalized);
+        car.transform.position = new Vector3(-20, 0, 16);
+        Engine.Frame();
+        Assert.False(cp.checkPoints[0].GetComponent<Renderer>().enabled);
+        Engine.Frames(10);
+        Assert.True(cp.transform.forward == new Vector3(1, 0, 1).normalized);
+        cp.RespwanButton();
+        Assert.True(cp.respawnPanel.activeSelf);
+        car.transform.position = new Vector3(5, 0, 30);
         Advertisement.nextResult = ShowResult.Skipped;
-        for (int run = 0; run < 2; run++)
-        {
-            Engine.Frames(10);
-            Assert.True(cp.transform.forward == new Vector3(-1, 0, 1).normalized);
-            car.transform.position = new Vector3(-20, 0, 16);
-            Engine.Frame();
-            Assert.False(cp.checkPoints[0].GetComponent<Renderer>().enabled);
-            Engine.Frames(10);
-            Assert.True(cp.transform.forward == new Vector3(1, 0, 1).normalized);
-            cp.RespwanButton();
-            Assert.True(cp.respawnPanel.activeSelf);
-            car.transform.position = new Vector3(5, 0, 30);
-            cp.Respawning();
-            if (run == 1) break;
-            cp.Respawning();
-            Assert.Contains("[startapp] ad shown", Log);
-            Assert.True(cp.respawnPanel.activeSelf);
-            Assert.True(car.transform.position == new Vector3(5, 0, 30));
-            cp.Restarting();
-            Engine.Frame();
-            Advertisement.nextResult = ShowResult.Finished;
-            cp = Object.FindObjectOfType<CheckPoints>();
-            car = GameObject.FindGameObjectWithTag("Player");
-        }
+        cp.Respawning();
+        Assert.True(cp.respawnPanel.activeSelf);
+        Assert.True(car.transform.position == new Vector3(5, 0, 30));
+        Advertisement.nextResult = ShowResult.Finished;
+        cp.Respawning();
         Assert.False(cp.respawnPanel.activeSelf);
         Assert.True(car.transform.position == cp.checkPoints[0].position);
         Assert.True(Quaternion.Angle(car.transform.rotation, cp.checkPoints[0].rotation) < 1);
+        cp.Restarting();
+        Engine.Frame();
+        Assert.NotSame(cp, Object.FindObjectOfType<CheckPoints>());
     }
 
     [Fact]

@@ -21,8 +21,11 @@ public class MenuTests : GameTest
     public void MainMenuClosedInterstitialEndsTheWaitThenPlayLoadsPlaneSelection()
     {
         MainMenu menu = LoadMainMenu();
-        Engine.Frames(2);
+        Engine.Run(1);
         Assert.Contains("[admob] interstitial shown", Log);
+        Assert.True(menu.loadingPanel.activeSelf);
+        admob.Admob.CloseInterstitial();
+        Engine.Frame();
         Assert.False(menu.loadingPanel.activeSelf);
         Assert.Equal(new[] { "main" }, admob.Admob.Banners.ToArray());
         Assert.True(menu.unlockButton.activeSelf);

@@ -139,6 +139,9 @@ public class SelectionTests : GameTest
         Engine.Frame();
         var s = UnityEngine.Object.FindObjectOfType(type);
         type.GetMethod("Levels").Invoke(s, new object[] { "Level9" });
+        Engine.Run(5.9f);
+        Assert.Equal("Levels", Application.loadedLevelName);
+        admob.Admob.CloseInterstitial();
         type.GetMethod("Levels").Invoke(s, new object[] { "Level9" });
         Engine.Frame();
         Assert.Equal("Level9", Application.loadedLevelName);

@@ -1,5 +1,6 @@
 // Plain stand-in for the AdMob Unity plugin (admob namespace): no network, no real ads.
-// A loaded interstitial is ready; showing it uses it up, writes a line and reports it closed.
+// A loaded interstitial is ready; showing it uses it up and writes a line, and it stays open until
+// the host closes it as the user would (CloseInterstitial), which reports it closed.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -13,6 +14,7 @@ namespace admob
         static readonly HashSet<string> banners = new HashSet<string>();
 
         readonly ReadyAd interstitial = new ReadyAd("[admob] interstitial shown");
+        bool interstitialOpen;
 
         public event AdmobEventHandler interstitialEventHandler;
 
@@ -48,17 +50,30 @@ namespace admob
             return interstitial.ready;
         }
 
-        /// <summary>
-        /// Reports the close to each handler whose owner is still alive: handlers added by
-        /// behaviours of a scene that has been unloaded are skipped.
-        /// </summary>
+        /// <summary>The interstitial covers the screen until the user closes it.</summary>
         public void showInterstitial()
         {
-            if (!interstitial.Show() || interstitialEventHandler == null)
+            interstitialOpen |= interstitial.Show();
+        }
+
+        /// <summary>
+        /// The host's part: the user closes the open interstitial. Writes a line and reports the close
+        /// to each handler whose owner is still alive: handlers added by behaviours of a scene that
+        /// has been unloaded are skipped. Nothing happens while none is open.
+        /// </summary>
+        public static void CloseInterstitial()
+        {
+            if (instance == null || !instance.interstitialOpen)
             {
                 return;
             }
-            foreach (AdmobEventHandler handler in interstitialEventHandler.GetInvocationList())
+            instance.interstitialOpen = false;
+            Debug.Log("[admob] interstitial closed");
+            if (instance.interstitialEventHandler == null)
+            {
+                return;
+            }
+            foreach (AdmobEventHandler handler in instance.interstitialEventHandler.GetInvocationList())
             {
                 if (handler.Target is Object owner && !owner)
                 {

@@ -1,6 +1,6 @@
 // Plain stand-in for Unity Ads (UnityEngine.Advertisements): no network, no real ads.
-// Initialize makes an ad ready, for every zone; showing it uses it up, writes a line and reports
-// the result to the options' callback.
+// Initialize makes an ad ready, for every zone; showing it writes a line and reports the result to
+// the options' callback, and the next ad is ready at once, as the SDK fetches it after each show.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -52,7 +52,12 @@ namespace UnityEngine.Advertisements
 
         public static void Show(string zone, ShowOptions options)
         {
-            if (ad.Show() && options != null && options.resultCallback != null)
+            if (!ad.Show())
+            {
+                return;
+            }
+            ad.ready = true;
+            if (options != null && options.resultCallback != null)
             {
                 options.resultCallback(nextResult);
             }

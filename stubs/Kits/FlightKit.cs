@@ -8,10 +8,13 @@ using UnityEngine;
 /// since its last Update (yaw from TurnControl, roll from AxisControl x, pitch from AxisControl y
 /// plus the steady pitch), at 45 degrees per second per unit of input, times SpeedPitch.
 /// A positive pitch input turns the nose down (a turn about its own x axis).
+/// In the air it goes no slower than Speed; on its wheels (its WheelCollider enabled) it loses
+/// RollingStop units of speed per second, so it rolls to a stop unless something drives it.
 /// </summary>
 public class FlightSystem : MonoBehaviour
 {
     const float TurnRate = 45f;
+    const float RollingStop = 5f;
 
     public float Speed = 10f;
     public float SpeedPitch = 1f;
@@ -36,13 +39,32 @@ public class FlightSystem : MonoBehaviour
         MoveSpeed += Speed * Time.deltaTime;
     }
 
+    void Start()
+    {
+        HoldSpeed();
+    }
+
     void Update()
     {
+        HoldSpeed();
         float step = TurnRate * SpeedPitch * Time.deltaTime;
         transform.rotation = transform.rotation * Quaternion.Euler((axisInput.y + pitch) * step, turnInput * step, -axisInput.x * step);
         transform.position = transform.position + transform.forward * (MoveSpeed * Time.deltaTime);
         turnInput = 0;
         axisInput = Vector2.zero;
+    }
+
+    void HoldSpeed()
+    {
+        WheelCollider wheels = GetComponent<WheelCollider>();
+        if (wheels && wheels.enabled)
+        {
+            MoveSpeed = System.Math.Max(0, MoveSpeed - RollingStop * Time.deltaTime);
+        }
+        else if (MoveSpeed < Speed)
+        {
+            MoveSpeed = Speed;
+        }
     }
 }
 

@@ -241,9 +241,11 @@ namespace UnityEngine
 
         public static void Click(float x, float y) { Input.click = true; Input.mousePosition = new Vector3(x, y, 0); }
 
+        /// <summary>A touch that begins; as Unity simulates the mouse with touches, it is also a click there.</summary>
         public static void Touch(float x, float y)
         {
             Input.touches.Add(new Touch { phase = TouchPhase.Began, position = new Vector2(x, y) });
+            Click(x, y);
         }
 
         public static void SetKey(KeyCode key, bool held)
