@@ -60,12 +60,13 @@ public class AirportTests : GameTest
         Engine.Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("selectedPlayer"));
         Assert.Equal(new[] { Color.white, Color.green, Color.white }, new[] { sel.control1.color, sel.control2.color, sel.control3.color });
-        GameObject.Find("Player2").SetActive(false); // the touch's click then meets nothing
+        GameObject player2 = GameObject.Find("Player2");
+        player2.SetActive(false); // the touch's click then meets nothing
         Engine.Touch(100, 100);
         Engine.Frame();
         Assert.Equal(1, PlayerPrefs.GetInt("selectedPlayer"));
         Assert.Equal(Color.green, sel.control1.color);
-        Engine.Objects.First(g => g.name == "Player2").SetActive(true);
+        player2.SetActive(true);
         sel.BgSound();
         Engine.Frame();
         Assert.False(sel.source1.activeSelf);
