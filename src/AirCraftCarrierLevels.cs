@@ -177,6 +177,12 @@ public class AirCraftCarrierLevels : MonoBehaviour
         }
     }
 
+    // The ad plugin outlives the scene, so the close handler goes with this screen.
+    void OnDestroy()
+    {
+        admob.Admob.Instance().interstitialEventHandler -= AdClose;
+    }
+
     public void back()
     {
         admob.Admob.Instance().removeBanner("s");

@@ -53,6 +53,10 @@ public class CheckPoints : MonoBehaviour {
 
 		car = GameObject.FindGameObjectWithTag ("Player");
 
+		// Past the last checkpoint there is no target left.
+		if (currentIndex >= checkPoints.Length)
+			return;
+
 		float distance = Vector3.Distance (checkPoints [currentIndex].transform.position, car.transform.position);
 		if (arrowScript) {
 			// The slerp factor is deltaTime times 50, about 0.83 at 60 fps, so the arrow nearly
@@ -95,6 +99,7 @@ public class CheckPoints : MonoBehaviour {
 
 	public void Restarting() {
 
+		Time.timeScale = 1f;
 		Application.LoadLevel(Application.loadedLevel);
 
 	}
@@ -104,10 +109,11 @@ public class CheckPoints : MonoBehaviour {
 		case ShowResult.Finished:
 			Debug.Log ("Ad Finished. Rewarding player...");
 			respawnPanel.SetActive (false);
-			// The reward puts the car at the last checkpoint passed, not the current target, using
-			// that checkpoint's rotation.
-			car.transform.position = checkPoints [currentIndex - 1].transform.position;
-			car.transform.rotation = checkPoints [currentIndex - 1].transform.rotation;
+			// The reward puts the car at the last checkpoint passed, or the first before any is
+			// passed, with that checkpoint's rotation, and restarts the time a crash stopped.
+			car.transform.position = checkPoints [Mathf.Max (currentIndex - 1, 0)].transform.position;
+			car.transform.rotation = checkPoints [Mathf.Max (currentIndex - 1, 0)].transform.rotation;
+			Time.timeScale = 1f;
 			break;
 		// A skipped or failed ad leaves the panel open and the car where it is.
 		case ShowResult.Skipped:

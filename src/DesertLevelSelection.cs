@@ -25,7 +25,7 @@ public class DesertLevelSelection : MonoBehaviour {
 		adBool = true;
 		admob.Admob.Instance ().initAdmob ("YOUR_ADMOB_BANNER_ID", "YOUR_ADMOB_INTERSTITIAL_ID");
 		admob.Admob.Instance ().loadInterstitial ();
-		// Added on every Start. The handler acts only on onAdClosed events.
+		// Added on every Start and removed on destroy. The handler acts only on onAdClosed events.
 		admob.Admob.Instance ().interstitialEventHandler += this.AdClose;
 		admob.Admob.Instance ().removeBanner ("gameplay");
 		admob.Admob.Instance ().showBannerRelative (admob.AdSize.Banner, admob.AdPosition.TOP_RIGHT, 0, "s");
@@ -143,6 +143,12 @@ public class DesertLevelSelection : MonoBehaviour {
 			// it.
 			ad.loadInterstitial ();
 		}
+	}
+
+	// The ad plugin outlives the scene, so the close handler goes with this screen.
+	void OnDestroy()
+	{
+		admob.Admob.Instance ().interstitialEventHandler -= this.AdClose;
 	}
 
 	public void back(){

@@ -64,9 +64,11 @@ public class GuiManager : MonoBehaviour
 
         adBool = true;
         adBool1 = true;
-        // The stop point sets the static complete flag in any scene, so one left from another
-        // scene is cleared here.
+        // The stop point sets the static complete flag and FailCollider the static fail flag in any
+        // scene, so ones left from another scene are cleared here; a fail then stays until the
+        // scene is left.
         GameManager.complete = false;
+        FailCollider.larPaki = false;
 
         // Needs an object tagged "Player"; if none exists the lookup returns null and .transform
         // throws.
@@ -132,9 +134,6 @@ public class GuiManager : MonoBehaviour
             rccCam.transform.Translate(Vector3.left * (Time.deltaTime * 3));
 
             levelFailPanel.SetActive(true);
-            // The static fail flag outlives the scene, so it is cleared here or the next level
-            // would fail at once.
-            FailCollider.larPaki = false;
             admob.Admob.Instance().removeBanner("gameplay");
 
             if (adIndex == 0)

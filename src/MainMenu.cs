@@ -107,5 +107,11 @@ public class MainMenu : MonoBehaviour
         }
     }
 
+    // The ad plugin outlives the scene, so the close handler goes with this screen.
+    void OnDestroy()
+    {
+        admob.Admob.Instance().interstitialEventHandler -= AdClose;
+    }
+
 
 }

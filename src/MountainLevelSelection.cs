@@ -162,6 +162,12 @@ public class MountainLevelSelection : MonoBehaviour
         }
     }
 
+    // The ad plugin outlives the scene, so the close handler goes with this screen.
+    void OnDestroy()
+    {
+        admob.Admob.Instance().interstitialEventHandler -= AdClose;
+    }
+
     /// <summary>
     /// Returns to mode selection; this interstitial is not limited by adBool.
     /// </summary>

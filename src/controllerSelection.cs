@@ -55,12 +55,13 @@ public class controllerSelection : MonoBehaviour {
 
 
 		if (Input.touchCount > 0) {
-			if (Input.GetTouch (0).phase == TouchPhase.Began) {
+			// A first touch picks player 1 until a player is chosen; later touches keep the choice.
+			if (Input.GetTouch (0).phase == TouchPhase.Began && selectedPlayer == 0) {
 				SelectedCharacter1 ();
 			}
 		}
 		if (Input.GetMouseButtonDown (0)) {
-			Ray ray = Camera.main.ViewportPointToRay (new Vector3 (0.5F, 0.5F, 0));
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 			RaycastHit hit2;
 
 					if (Physics.Raycast (ray, out hit2, 100f)) {

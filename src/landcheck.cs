@@ -7,8 +7,9 @@ public class landcheck : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider other){
 		script =other.GetComponent<PlayerController>();
-		// Only brakes when the player's speed is below 25; faster entries pass through.
-		if(script.speedcheck()<25F){
+		// Only brakes when the player's speed is below 25; faster entries, and colliders without a
+		// PlayerController, pass through.
+		if(script != null && script.speedcheck()<25F){
 			script.brake();
 		}
 	}

@@ -60,13 +60,12 @@ public class AirportTests : GameTest
         Engine.Frame();
         Assert.Equal(2, PlayerPrefs.GetInt("selectedPlayer"));
         Assert.Equal(new[] { Color.white, Color.green, Color.white }, new[] { sel.control1.color, sel.control2.color, sel.control3.color });
-        GameObject player2 = GameObject.Find("Player2");
-        player2.SetActive(false); // the touch's click then meets nothing
+        Engine.Click(960, 400);
+        Engine.Frame();
         Engine.Touch(100, 100);
         Engine.Frame();
-        Assert.Equal(1, PlayerPrefs.GetInt("selectedPlayer"));
-        Assert.Equal(Color.green, sel.control1.color);
-        player2.SetActive(true);
+        Assert.Equal(3, PlayerPrefs.GetInt("selectedPlayer"));
+        Assert.Equal(Color.green, sel.control3.color);
         sel.BgSound();
         Engine.Frame();
         Assert.False(sel.source1.activeSelf);

@@ -85,7 +85,7 @@ public class GameplayTests : GameTest
         Object.FindObjectOfType<FailCollider>().SendMessage("OnCollisionEnter", new Collision(GameObject.FindGameObjectWithTag("Player")));
         Engine.Frame();
         Assert.True(gm.levelFailPanel.activeSelf);
-        Assert.False(FailCollider.larPaki);
+        Assert.True(FailCollider.larPaki);
         gm.Pause();
         Assert.DoesNotMatch("(ad|interstitial) shown", Log);
         GuiManager old = gm;
@@ -133,7 +133,10 @@ public class GameplayTests : GameTest
         GameObject car = GameObject.FindGameObjectWithTag("Player");
         Engine.Frames(10);
         Assert.True(cp.transform.forward == new Vector3(-1, 0, 1).normalized);
-        car.transform.position = new Vector3(-20, 0, 16);
+        Time.timeScale = 0; // a second wall crash
+        cp.Respawning();
+        Assert.Equal(1, Time.timeScale);
+        Assert.True(car.transform.position == cp.checkPoints[0].position);
         Engine.Frame();
         Assert.False(cp.checkPoints[0].GetComponent<Renderer>().enabled);
         Engine.Frames(10);
@@ -150,7 +153,11 @@ public class GameplayTests : GameTest
         Assert.False(cp.respawnPanel.activeSelf);
         Assert.True(car.transform.position == cp.checkPoints[0].position);
         Assert.True(Quaternion.Angle(car.transform.rotation, cp.checkPoints[0].rotation) < 1);
+        foreach (Transform t in cp.checkPoints.Skip(1)) { car.transform.position = t.position; Engine.Frames(2); }
+        Assert.DoesNotContain("Exception", Log);
+        Time.timeScale = 0;
         cp.Restarting();
+        Assert.Equal(1, Time.timeScale);
         Engine.Frame();
         Assert.NotSame(cp, Object.FindObjectOfType<CheckPoints>());
     }

@@ -58,8 +58,7 @@ namespace admob
 
         /// <summary>
         /// The host's part: the user closes the open interstitial. Writes a line and reports the close
-        /// to each handler whose owner is still alive: handlers added by behaviours of a scene that
-        /// has been unloaded are skipped. Nothing happens while none is open.
+        /// to each handler. Nothing happens while none is open.
         /// </summary>
         public static void CloseInterstitial()
         {
@@ -69,18 +68,7 @@ namespace admob
             }
             instance.interstitialOpen = false;
             Debug.Log("[admob] interstitial closed");
-            if (instance.interstitialEventHandler == null)
-            {
-                return;
-            }
-            foreach (AdmobEventHandler handler in instance.interstitialEventHandler.GetInvocationList())
-            {
-                if (handler.Target is Object owner && !owner)
-                {
-                    continue;
-                }
-                handler(AdmobEvent.onAdClosed, "");
-            }
+            instance.interstitialEventHandler?.Invoke(AdmobEvent.onAdClosed, "");
         }
 
         public void showBannerRelative(AdSize size, int position, int marginY, string instanceName)

@@ -338,8 +338,10 @@ namespace UnityEngine
             destroyQueue.Clear();
         }
 
+        /// <summary>Sends OnDestroy to the behaviours that woke, then marks everything destroyed.</summary>
         static void Kill(GameObject g)
         {
+            foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().Where(b => b.awoken).ToList()) Call(b, "OnDestroy");
             g.destroyed = true;
             foreach (Component c in g.components) c.destroyed = true;
         }
