@@ -6,7 +6,7 @@ public class CheckPointCounter : MonoBehaviour
 	public int screenShowCounter;
 	public int totalCounter;
 	
-	bool isTrue;
+	bool warningPending;
 	bool wall1;
 	bool wall2;
 	bool wall3;
@@ -28,7 +28,7 @@ public class CheckPointCounter : MonoBehaviour
 		// Caches the interstitial at start so one may be ready by the first wall crash.
 		ChartboostSDK.Chartboost.cacheInterstitial( ChartboostSDK.CBLocation.GameOver );
 		
-		isTrue=true;
+		warningPending=true;
 		wall1 = false;
 		wall2 = false;
 		wall3 = false;
@@ -42,9 +42,9 @@ public class CheckPointCounter : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-		// This branch runs only after exactly one crash, and only once, because isTrue is cleared
-		// after the 4 second wait.
-		if(isTrue && screenShowCounter ==1)
+		// This branch runs only after exactly one crash, and only once, because warningPending is
+		// cleared after the 4 second wait.
+		if(warningPending && screenShowCounter ==1)
 		{
 		    
 			if(isShow)
@@ -69,7 +69,7 @@ public class CheckPointCounter : MonoBehaviour
 		
 	    	if (timer >= 4f )
 	    	{
-					isTrue = false;
+					warningPending = false;
 					screenShowMessage.SetActive(false);
 					timer = 0f;
 					// If several wall flags are set, each block moves the car in turn, so the last

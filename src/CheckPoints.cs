@@ -104,7 +104,7 @@ public class CheckPoints : MonoBehaviour {
 
 	}
 
-	void AdCallbackhanler(ShowResult result){
+	void AdCallbackHandler(ShowResult result){
 		switch (result) {
 		case ShowResult.Finished:
 			Debug.Log ("Ad Finished. Rewarding player...");
@@ -127,7 +127,7 @@ public class CheckPoints : MonoBehaviour {
 
 	public void ShowAD(string zone = "rewardedVideoZone") {
 		ShowOptions options = new ShowOptions ();
-		options.resultCallback = AdCallbackhanler;
+		options.resultCallback = AdCallbackHandler;
 
 		// If Unity Ads has nothing ready, a StartApp ad is shown instead. That path never calls
 		// the result callback, so no respawn follows.

@@ -2,11 +2,11 @@ using UnityEngine;
 
 public class FailCollider: MonoBehaviour {
 
-	public static bool larPaki;
+	public static bool collided;
 
 	void Start () {
 
-		larPaki = false;
+		collided = false;
 	
 	}
 	
@@ -20,7 +20,7 @@ public class FailCollider: MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter (){
 
-		larPaki = true;
+		collided = true;
 	
 	}
 }

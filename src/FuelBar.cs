@@ -14,7 +14,7 @@ public class FuelBar : MonoBehaviour {
 	public float decreament;
 	public GameObject missionFailed;
 	public static bool isover;
-	private bool isTrue;
+	private bool fuelEmpty;
 	private bool once;
 
 	//for scaling 
@@ -25,7 +25,7 @@ public class FuelBar : MonoBehaviour {
 	{
 		once = true;
 		isover = false;
-		isTrue = false;
+		fuelEmpty = false;
 		missionFailed.SetActive(false);
 		Chartboost.cacheInterstitial (CBLocation.GameOver);
 	}
@@ -33,13 +33,13 @@ public class FuelBar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		if(PlaneSleep.isTrue)
+		if(PlaneSleep.isMoving)
 		{
 			// A full bar empties after decreament seconds of flight, e.g. 60 gives about 0.0167
 			// per second.
 			fuelBar.fillAmount -= Time.deltaTime/decreament;
 		}			
-		if(isTrue)
+		if(fuelEmpty)
 		{
 			Chartboost.showInterstitial(CBLocation.GameOver);
 		}
@@ -54,7 +54,7 @@ public class FuelBar : MonoBehaviour {
 
 		if(fuelBar.fillAmount <= 0)
 		{
-			isTrue = true;
+			fuelEmpty = true;
 			// Zero timeScale also halts the drain above.
 			Time.timeScale = 0;
 			missionFailed.SetActive(true);

@@ -68,7 +68,7 @@ public class GuiManager : MonoBehaviour
         // scene, so ones left from another scene are cleared here; a fail then stays until the
         // scene is left.
         GameManager.complete = false;
-        FailCollider.larPaki = false;
+        FailCollider.collided = false;
 
         // Needs an object tagged "Player"; if none exists the lookup returns null and .transform
         // throws.
@@ -102,7 +102,7 @@ public class GuiManager : MonoBehaviour
 
         // fillAmount is clamped at 0, so once time is up this block runs every frame; the one-shot
         // flags keep the ads from repeating.
-        if (timeimg.fillAmount <= 0 || FailCollider.larPaki == true)
+        if (timeimg.fillAmount <= 0 || FailCollider.collided == true)
         {
             // Fail interstitial order is Heyzap, then Unity Ads, then StartApp. A stored "ads"
             // value of 1 means ads were removed.

@@ -30,8 +30,8 @@ public class PlayerController : MonoBehaviour {
 
 	public float timerforlevel5 = 0f;
 
-	private int lev7couunt = 0;
-	private int lev9couunt = 0;
+	private int lev7count = 0;
+	private int lev9count = 0;
 
 	public static bool levelcomplete = false;
 
@@ -128,8 +128,8 @@ public class PlayerController : MonoBehaviour {
 		brakeit = false;
 		flight.Speed = 7;
 		timerforlevel5 = 0f;
-		lev7couunt = 0;
-		lev9couunt = 0;
+		lev7count = 0;
+		lev9count = 0;
 		levelcomplete = false;
 
 		if (Application.loadedLevelName == "1") {
@@ -307,10 +307,10 @@ public class PlayerController : MonoBehaviour {
 		
 			// The static flag is cleared here so each destroyed ship counts once; two are needed.
 			if (shipdestroyed) {
-				lev7couunt += 1;
+				lev7count += 1;
 				shipdestroyed = false;
 			}
-			if (lev7couunt == 2) {
+			if (lev7count == 2) {
 				timerforlevel5 += Time.deltaTime;
 				if (timerforlevel5 >= 3f) {
 			
@@ -338,10 +338,10 @@ public class PlayerController : MonoBehaviour {
 		if (Application.loadedLevelName == "level9") {
 
 			if (shipdestroyed) {
-				lev7couunt += 1;
+				lev7count += 1;
 				shipdestroyed = false;
 			}
-			if (lev7couunt == 2) {
+			if (lev7count == 2) {
 				timerforlevel5 += Time.deltaTime;
 				if (timerforlevel5 >= 3f) {
 

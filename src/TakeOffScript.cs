@@ -6,19 +6,19 @@ public class TakeOffScript : MonoBehaviour {
 	public GameObject aeroplane2;
 	public GameObject aeroplane3;
 
-	bool isTrue;  //Private boolean to performance and sync on the Update function.
+	bool tookOff;  //Private boolean to performance and sync on the Update function.
 
 	void  Start (){
 		
-		isTrue = false;  //Confirm that the boolean is going to be false.
+		tookOff = false;  //Confirm that the boolean is going to be false.
 
 	}
 
 	void  Update (){
 
-		// isTrue is only ever set, never cleared, so once any rigidbody leaves the trigger all
+		// tookOff is only ever set, never cleared, so once any rigidbody leaves the trigger all
 		// three planes are rotated every frame for the rest of the scene.
-		if(isTrue){  //If the boolean is true, operate this section.
+		if(tookOff){  //If the boolean is true, operate this section.
 			
 			// The scene name must match exactly; in any other scene the planes are left alone.
 			if(Application.loadedLevelName == "RCCDemo Scene (With UI) 4"){    //If the current scene is "RCC Demo Scene (With UI) 4", make it manual 
@@ -71,7 +71,7 @@ public class TakeOffScript : MonoBehaviour {
 		// Colliders without a rigidbody are ignored.
 		if(other.attachedRigidbody){
 
-			isTrue = true;  //Turn on the boolean.
+			tookOff = true;  //Turn on the boolean.
 
 			// Gravity stays off until StopAeroplane turns it back on in its own trigger.
 			other.attachedRigidbody.useGravity = false;  //Secure that the object's rigidbody is not using the gravity acceleration.

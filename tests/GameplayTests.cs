@@ -85,7 +85,7 @@ public class GameplayTests : GameTest
         Object.FindObjectOfType<FailCollider>().SendMessage("OnCollisionEnter", new Collision(GameObject.FindGameObjectWithTag("Player")));
         Engine.Frame();
         Assert.True(gm.levelFailPanel.activeSelf);
-        Assert.True(FailCollider.larPaki);
+        Assert.True(FailCollider.collided);
         gm.Pause();
         Assert.DoesNotMatch("(ad|interstitial) shown", Log);
         GuiManager old = gm;
