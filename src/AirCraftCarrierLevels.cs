@@ -164,14 +164,12 @@ public class AirCraftCarrierLevels : MonoBehaviour
     void AdClose(string eventName, string msg)
     {
 
-        admob.Admob admobInstance = admob.Admob.Instance();
-
         if (eventName == admob.AdmobEvent.onAdClosed)
         {
             // Later loads skip the 6-second wait, and a new interstitial is requested for the next
             // show.
             startWait = 0;
-            admobInstance.loadInterstitial();
+            admob.Admob.Instance().loadInterstitial();
 
 
         }

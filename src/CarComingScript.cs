@@ -4,8 +4,8 @@ public class CarComingScript : MonoBehaviour
 {
     public void DeadOnBoost()
     {
-        base.transform.GetComponent<Animator>().SetBool("onboostdead", false);
-        Destroy(base.gameObject);
+        transform.GetComponent<Animator>().SetBool("onboostdead", false);
+        Destroy(gameObject);
     }
     private void Start()
     {
@@ -13,19 +13,18 @@ public class CarComingScript : MonoBehaviour
     }
     private void Update()
     {
-        float z = base.transform.position.z;
         // Cars are removed once they pass z -10.
-        if (z <= -10f)
+        if (transform.position.z <= -10f)
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
         // While the static flag stays true, every car is removed on its next frame.
         if (PlayerControl.enemydead == true)
         {
-            Destroy(base.gameObject);
+            Destroy(gameObject);
         }
         // Moves objectSpeed units per frame, so travel speed depends on frame rate.
-        base.transform.Translate(0f, 0f, objectSpeed);
+        transform.Translate(0f, 0f, objectSpeed);
     }
     public static float objectSpeed;
 }

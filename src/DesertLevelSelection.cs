@@ -135,13 +135,11 @@ public class DesertLevelSelection : MonoBehaviour {
 
 	void AdClose(string eventName, string msg)
 	{
-		Admob ad = Admob.Instance ();
-		
 		if (eventName == AdmobEvent.onAdClosed) {
 			startWait = 0;
 			// The next interstitial is requested as soon as one closes, so a later tap can show
 			// it.
-			ad.loadInterstitial ();
+			Admob.Instance ().loadInterstitial ();
 		}
 	}
 

@@ -99,11 +99,10 @@ public class MainMenu : MonoBehaviour
     /// </summary>
     void AdClose(string eventName, string msg)
     {
-        admob.Admob a = admob.Admob.Instance();
         if (eventName == admob.AdmobEvent.onAdClosed)
         {
             timer = -1;
-            a.loadInterstitial(); //Load another Interstitial in background
+            admob.Admob.Instance().loadInterstitial(); //Load another Interstitial in background
         }
     }
 

@@ -154,11 +154,10 @@ public class MountainLevelSelection : MonoBehaviour
     /// </summary>
     void AdClose(string eventName, string msg)
     {
-        admob.Admob a = admob.Admob.Instance();
         if (eventName == admob.AdmobEvent.onAdClosed)
         {
             startWait = 0;
-            a.loadInterstitial(); //Load another Interstitial in background
+            admob.Admob.Instance().loadInterstitial(); //Load another Interstitial in background
         }
     }
 

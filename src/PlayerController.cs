@@ -67,8 +67,8 @@ public class PlayerController : MonoBehaviour {
 
 			// The slider is laid out for 1280x800 and scaled on each axis; e.g. on 1920x1200 both
 			// factors are 1.5.
-			float rx = (float)Screen.width / native_width;
-			float ry = (float)Screen.height / native_height;
+			float rx = Screen.width / native_width;
+			float ry = Screen.height / native_height;
 		
 			// The old matrix is put back right after the slider, so the completion menu is drawn
 			// in real screen pixels.

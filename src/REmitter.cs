@@ -10,21 +10,21 @@ public class REmitter : MonoBehaviour
 
     private void Start()
     {
-        this.pS = base.GetComponent<ParticleSystem>();
-        base.StartCoroutine(this.Timer());
-        base.InvokeRepeating("Holder", 0f, 1.5f);
+        pS = GetComponent<ParticleSystem>();
+        StartCoroutine(Timer());
+        InvokeRepeating("Holder", 0f, 1.5f);
     }
 
     private IEnumerator Timer()
     {
-        this.isReady = false;
-        this.pS.Play(true);
+        isReady = false;
+        pS.Play(true);
         // The int overload of Random.Range excludes the max, so the defaults give waits of 1 to 11
         // whole seconds.
-        yield return new WaitForSeconds((float)Random.Range(this.minSec, this.maxSec));
-        this.pS.Stop(true);
-        yield return new WaitForSeconds((float)Random.Range(this.minSec, this.maxSec));
-        this.isReady = true;
+        yield return new WaitForSeconds(Random.Range(minSec, maxSec));
+        pS.Stop(true);
+        yield return new WaitForSeconds(Random.Range(minSec, maxSec));
+        isReady = true;
     }
 
     /// <summary>
@@ -32,9 +32,9 @@ public class REmitter : MonoBehaviour
     /// </summary>
     private void Holder()
     {
-        if (this.isReady)
+        if (isReady)
         {
-            base.StartCoroutine(this.Timer());
+            StartCoroutine(Timer());
         }
     }
 }
